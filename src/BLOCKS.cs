@@ -30,6 +30,7 @@ public class BLOCKS : MonoBehaviour
     {
         if(Blocks_ON==Blocks_ALL)
         {
+            Escape.SetActive(true);
         }
 	}
 }

@@ -40,6 +40,7 @@ public class Pause : MonoBehaviour
         Open = false;
         MenuPause.SetActive(false);
         MenuSettings.SetActive(false);
+        PlayerPrefs.SetInt("Pause", 0);
     }
 
     public void Exit()

@@ -61,9 +61,9 @@ public class Resolution : MonoBehaviour
         FulScr = tgl.isOn;
         if(b != -1)
         {
-            b = (int)sl.value - 1;
+            this.b = (int)sl.value - 1;
         }
-        txt.text = ResL[b];
+        txt.text = ResL[this.b];
     }
 
     public void SetRes()
@@ -78,7 +78,7 @@ public class Resolution : MonoBehaviour
         }
         int s = (int)sl.value;
         b = s - 1;
-        PlayerPrefs.SetFloat("res", b);
+        PlayerPrefs.SetFloat("res", s);
         // Entries read "WIDTHxHEIGHT", so "1920x1080" gives 1920 and 1080.
         int seppos = ResL[b].IndexOf("x");
         int WH = int.Parse(ResL[b].Substring(0, seppos));
