@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public enum KeyCode
     {
-        None, Return, Escape, Space, Tab, Backspace,
+        Return, Escape,
         A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
         Mouse0, Mouse1, Mouse2
     }

@@ -38,6 +38,7 @@ public class MenuJobs : Game
     [Fact]
     public void VolumeSlidersSaveTheVolumeThatAudioSourcesTake()
     {
+        Assert.Equal(0.5f, GameObject.Find("Music").GetComponent<AudioSource>().volume);
         Do("slide MusicVolume 0.8", "slide EffectsVolume 0.3");
         Assert.Equal(0.8f, PlayerPrefs.GetFloat("Audio_Fone"));
         Assert.Equal(0.8f, GameObject.Find("Music").GetComponent<AudioSource>().volume);
