@@ -133,7 +133,7 @@ public static class Scenes
         var ammo = Obj("AMMO_UI", parent: ui).AddComponent<AMMO_UI>();
         ammo.Ammo = Label("Ammo", "", ammo.gameObject, false);
         ammo.Con = ammo.Ammo.gameObject;
-        var xp = Xp("UI_XP", ui);
+        Xp("UI_XP", ui);
         var kills = Obj("UI_kills", parent: ui).AddComponent<UI_kills>();
         kills.Doublekill = Label("Doublekill", "DOUBLE KILL", kills.gameObject, false).gameObject;
         kills.Tripplekill = Label("Tripplekill", "TRIPLE KILL", kills.gameObject, false).gameObject;
