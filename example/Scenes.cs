@@ -218,6 +218,7 @@ public static class Scenes
         Firearm("Пистолет", 12, false, false, false);
         Firearm("Дробовик", 6, true, false, true);
         Firearm("Автомат", 30, true, true, false);
+        // The soap gun and the wrench hurt only chapter 1's NPC and boss, so chapter 2 has guns alone.
         if (first)
         {
             Gun("Мыло", -1, false, (g, pickUp) =>
