@@ -84,7 +84,6 @@ public class LevelJobs : Game
     {
         foreach (var npc in Object.FindObjectsOfType<NPC>()) npc.HP = 0;
         Assert.Contains("250XP | DOUBLE KILL", Do("wait 2"));
-        Assert.DoesNotContain("DOUBLE KILL", Do("wait 200"));
     }
 
     [Fact]

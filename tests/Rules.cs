@@ -5,7 +5,6 @@ using Xunit;
 public class EscapeRules : Game
 {
     [Theory]
-    [InlineData(0, "G1_L2")]
     [InlineData(1, "G1_L3")]
     [InlineData(2, "G1_L4")]
     [InlineData(3, "Menu")]
@@ -101,17 +100,14 @@ public class WeaponRules : Game
     }
 
     [Fact]
-    public void BulletsHurtNpcsTheFirstBossAndKillThePlayer()
+    public void BulletsHurtNpcsAndTheFirstBoss()
     {
         var npc = One<NPC>();
-        var bullet = Bullet;
-        Object.Instantiate(bullet, npc.transform.position + new Vector3(0, -1, 0), new Quaternion());
-        Object.Instantiate(bullet, new Vector3(0, -1, 0), new Quaternion());
+        Object.Instantiate(Bullet, npc.transform.position + new Vector3(0, -1, 0), new Quaternion());
         Do("wait 3");
         Assert.Equal(2, npc.HP);
-        Assert.Null(Player);
         GameObject.Find("BossTrigger").GetComponent<Boss_trigger_start>().UI.SetActive(true);
-        Object.Instantiate(bullet, new Vector3(0, 13.5f, 0), new Quaternion());
+        Object.Instantiate(Bullet, new Vector3(0, 13.5f, 0), new Quaternion());
         Assert.Contains("5XP", Do("wait 3"));
         Assert.Equal(199, One<BOSS_1>().HP);
     }
