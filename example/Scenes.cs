@@ -9,6 +9,7 @@ public static class Scenes
 {
     public static void Register()
     {
+        LayerMask.names[8] = "G";
         Engine.Scenes["Menu"] = Menu;
         Engine.Scenes["Loading"] = () => Label("Loading", "LOADING").gameObject.AddComponent<Loading>();
         for (int level = 1; level <= 4; level++)
@@ -18,9 +19,10 @@ public static class Scenes
         }
     }
 
+    // The player and the walls lie on layer G, the one an NPC's line of sight sees.
     static GameObject Obj(string name, float x = 0, float y = 0, GameObject parent = null, bool active = true, string tag = "Untagged")
     {
-        var g = new GameObject(name) { tag = tag };
+        var g = new GameObject(name) { tag = tag, layer = tag == "Player" || tag == "ST" ? 8 : 0 };
         if (parent != null) g.transform.parent = parent.transform;
         g.transform.localPosition = new Vector3(x, y, 0);
         g.SetActive(active);

@@ -94,7 +94,7 @@ public class BOSS_2 : MonoBehaviour
         {
             FindObjectOfType<UI_BOSS>().SetD(3);
         }
-        if (HP == 190)
+        if (HP == 100)
         {
             FindObjectOfType<UI_BOSS>().SetD(2);
         }

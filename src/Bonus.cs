@@ -11,7 +11,9 @@ public class Bonus : MonoBehaviour
     {
         if(Col.tag=="Player")
         {
-            // Destroy takes effect at the end of the frame, so PlusBonus below still runs.
+            // Destroy takes effect at the end of the frame, so PlusBonus below still runs; switching
+            // the object off first keeps later physics steps of the frame from granting it again.
+            gameObject.SetActive(false);
             Destroy(gameObject);
             FindObjectOfType<UI_BONUS>().PlusBonus(BonusID);
         }

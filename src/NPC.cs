@@ -83,13 +83,13 @@ public class NPC : MonoBehaviour
         {
             RaycastHit2D RH;
             Vector3 P = Pers.position;
-            RH = Physics2D.Linecast(new Vector2(RayPos.position.x, RayPos.position.y), new Vector2(P.x, P.y), LayerMask.NameToLayer("G"));
+            RH = Physics2D.Linecast(new Vector2(RayPos.position.x, RayPos.position.y), new Vector2(P.x, P.y), 1 << LayerMask.NameToLayer("G"));
             Debug.DrawLine(new Vector2(RayPos.position.x, RayPos.position.y), new Vector2(P.x, P.y), Color.green);
-            Debug.Log(RH.collider.name);
+            if (RH.collider != null) Debug.Log(RH.collider.name);
             Guns.SetActive(true);
             // Shoots only when the first collider on the line is the object named "+Персонаж".
             // Anything in between stops fire.
-            if(RH.collider.name == "+Персонаж")
+            if(RH.collider != null && RH.collider.name == "+Персонаж")
             {
                 GunShoot = true; 
             }

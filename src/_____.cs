@@ -52,6 +52,10 @@ public class Главы : MonoBehaviour
             {
                 PlayerPrefs.SetString("LoadScene", "G1_L4");
             }
+            if (PlayerPrefs.GetInt("GL1") == 4)
+            {
+                PlayerPrefs.SetString("LoadScene", "Menu");
+            }
         }
         if (Gl == 2)
         {

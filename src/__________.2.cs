@@ -26,7 +26,7 @@ public class Рукопашное : MonoBehaviour
                 Col.GetComponent<NPC>().HP = Col.GetComponent<NPC>().HP - DMG;
             }
         }
-        if (Col.tag == "Boss")
+        if (Guns.DM_RUK == true && Col.tag == "Boss")
         {
             Col.GetComponent<BOSS_1>().Damage(1);
             Instantiate(XP, transform.position, transform.rotation);

@@ -44,6 +44,7 @@ namespace UnityEngine
         internal List<Component> components = new List<Component>();
         bool active = true;
         public string tag = "Untagged";
+        public int layer;
         public bool isPrefab; // host: a prefab stays out of the scene and runs nothing
         public Transform transform { get; private set; }
 

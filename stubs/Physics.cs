@@ -34,9 +34,11 @@ namespace UnityEngine
         public Collider2D collider;
     }
 
+    // Layer names by index, as a project's settings name them; the host names its own.
     public static class LayerMask
     {
-        public static int NameToLayer(string name) => 0;
+        public static string[] names = new string[32];
+        public static int NameToLayer(string name) => Array.IndexOf(names, name);
     }
 
     public static class Physics2D
@@ -83,7 +85,8 @@ namespace UnityEngine
             }
         }
 
-        // The nearest collider the segment crosses, leaving out those that hold its start.
+        // The nearest collider of the masked layers that the segment crosses, leaving out those that
+        // hold its start.
         public static RaycastHit2D Linecast(Vector2 start, Vector2 end, int layerMask)
         {
             var hit = new RaycastHit2D();
@@ -93,7 +96,7 @@ namespace UnityEngine
                 Vector2 p = c.transform.position;
                 float fx = start.x - p.x, fy = start.y - p.y, r = c.radius;
                 float a = dx * dx + dy * dy, b = 2 * (fx * dx + fy * dy), k = fx * fx + fy * fy - r * r;
-                if (k <= 0 || b * b - 4 * a * k < 0) continue;
+                if (k <= 0 || (layerMask & 1 << c.gameObject.layer) == 0 || b * b - 4 * a * k < 0) continue;
                 float t = (-b - MathF.Sqrt(b * b - 4 * a * k)) / (2 * a);
                 if (t >= 0 && t <= 1 && t < best)
                 {

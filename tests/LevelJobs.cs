@@ -53,6 +53,13 @@ public class LevelJobs : Game
         Assert.Equal("Удар_гаечнымключем", Do("press mouse0") is var _ ? GameObject.Find("Удар").GetComponent<Animator>().state : "");
         Do("hold W 50");
         Assert.Equal(0, Object.FindObjectsOfType<Коробка>()[1].HP);
+        Player.GetComponent<Персонаж_Оружее>().DM_RUK = false;
+        Put(Player.transform, 0, 10.5f);
+        Do("wait 2");
+        var hit = GameObject.Find("Удар").transform.position;
+        Put(One<BOSS_1>(), hit.x, hit.y);
+        Do("wait 5");
+        Assert.Equal(200, One<BOSS_1>().HP);
     }
 
     [Fact]

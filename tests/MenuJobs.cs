@@ -16,6 +16,8 @@ public class MenuJobs : Game
         Assert.DoesNotContain("Chapter 2 locked", shown);
         Assert.StartsWith("[Loading]", Do("click Chapter2"));
         Assert.Equal("G2_L2", PlayerPrefs.GetString("LoadScene"));
+        Open("Menu");
+        Assert.StartsWith("[Menu]", Do("click Chapter1", "wait 301"));
     }
 
     [Fact]
