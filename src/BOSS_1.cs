@@ -45,7 +45,7 @@ public class BOSS_1 : MonoBehaviour
 
             // Eases a share of deltaTime of the remaining turn each step, about 2% at 0.02 s, so
             // the gun trails a moving player.
-            Gun.rotation = Quaternion.Lerp(Gun.rotation, Quaternion.Euler(new Vector3(0f, 0f, rot_z + 90f)), Time.deltaTime * (1f));
+            Gun.rotation = Quaternion.Lerp(Gun.rotation, Quaternion.Euler(new Vector3(0f, 0f, rot_z + 90f)), Time.deltaTime);
 
             tt--;
             // ttD starts at -1 and keeps dropping, so it reaches 0 only after tt sets it to 200.

@@ -65,10 +65,10 @@ public class CameraFilterPack_Blur_DitherOffset : MonoBehaviour
             // Wraps the time so the float never grows large enough to lose precision.
             if (TimeX > 100) TimeX = 0;
             material.SetFloat("_TimeX", TimeX);
-            material.SetFloat("_Level", (float)Level);
+            material.SetFloat("_Level", Level);
 
             material.SetVector("_Distance", Distance);
-            material.SetVector("_ScreenResolution", new Vector4((float)sourceTexture.width, (float)sourceTexture.height, 0.0f, 0.0f));
+            material.SetVector("_ScreenResolution", new Vector4(sourceTexture.width, sourceTexture.height, 0.0f, 0.0f));
 
 
             Graphics.Blit(sourceTexture, destTexture, material);

@@ -30,7 +30,7 @@ public class Resolution : MonoBehaviour
         }
         else
         {
-            sl.value = (int)sl.maxValue ;
+            sl.value = sl.maxValue;
             PlayerPrefs.SetInt("FulS", 1);
         }
         if (PlayerPrefs.GetInt("FulS") == 1)

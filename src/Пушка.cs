@@ -20,7 +20,7 @@ public class Пушка : MonoBehaviour
                     if (Puls > 0)
                     {
                         FindObjectOfType<AMMO_UI>().AMMO_SETMIN();
-                        GameObject Pul = Instantiate(PrefPul, PP.position, Pers.rotation);
+                        Instantiate(PrefPul, PP.position, Pers.rotation);
                         Camera.main.GetComponent<Камера>().GetComponent<Animator>().Play("Cam_gun");
                         Puls--;
                     }
@@ -33,7 +33,7 @@ public class Пушка : MonoBehaviour
                     if (Puls > 0)
                     {
                         FindObjectOfType<AMMO_UI>().AMMO_SETMIN();
-                        GameObject Puls1 = Instantiate(PrefPul, PP.position,Pers.rotation);
+                        Instantiate(PrefPul, PP.position,Pers.rotation);
                         GameObject Puls2 = Instantiate(PrefPul, PP.position, Pers.rotation);
                         Puls2.transform.eulerAngles = new Vector3(Puls2.transform.eulerAngles.x, Puls2.transform.eulerAngles.y, Puls2.transform.eulerAngles.z + 8);
                         GameObject Puls3 = Instantiate(PrefPul, PP.position,Pers.rotation);
@@ -56,7 +56,7 @@ public class Пушка : MonoBehaviour
                     if (Puls > 0)
                     {
                         FindObjectOfType<AMMO_UI>().AMMO_SETMIN();
-                        GameObject Pul = Instantiate(PrefPul, PP.position, Pers.rotation);
+                        Instantiate(PrefPul, PP.position, Pers.rotation);
                         Camera.main.GetComponent<Камера>().GetComponent<Animator>().Play("Cam_gun");
                         Puls--;
                         tt = 10;

@@ -11,7 +11,7 @@ public class Пушка_Мыло : MonoBehaviour
         if(Input.GetMouseButtonDown(0) && PlayerPrefs.GetInt("Pause") == 0)
         {
                 FindObjectOfType<AMMO_UI>().AMMO_SETMIN();
-                GameObject Puls = Instantiate(PrefPul, PP.position, Pers.rotation);
+                Instantiate(PrefPul, PP.position, Pers.rotation);
                 Camera.main.GetComponent<Камера>().GetComponent<Animator>().Play("Cam_gun");
                 PersGun.Guns[PersGun.GunActive].SetActive(false);
                 PersGun.Ruka.SetActive(false);
