@@ -55,8 +55,8 @@ public class BOSS_2 : MonoBehaviour
         // reached.
         if (Firett == 0)
         {
-            GameObject Col= Instantiate(FirePref, new Vector3(FirePos.position.x, FirePos.position.y, FirePos.position.z), FirePos.rotation);
-            Col.GetComponent<FIRE_OST>().DeadEffect = DeadEffect;
+            GameObject FireOst = Instantiate(FirePref, FirePos.position, FirePos.rotation);
+            FireOst.GetComponent<FIRE_OST>().DeadEffect = DeadEffect;
             FireGameObject.SetActive(false);
             Fire = false;
         }

@@ -54,11 +54,11 @@ public class NPC : MonoBehaviour
     /// </summary>
     public void Dead()
     {
-        var ss = Instantiate(GUN_PREF, transform.position, transform.rotation);
-        ss.GetComponent<Rigidbody2D>().AddForce(transform.up * 800);
-        ss.GetComponent<Оружее>().Puls = Guns.GetComponent<NPC_GUN>().Puls;
-        var s = Instantiate(DEAD_PREF, transform.position, transform.rotation);
-        s.GetComponent<Rigidbody2D>().AddForce(transform.up * -1500);
+        var GunDrop = Instantiate(GUN_PREF, transform.position, transform.rotation);
+        GunDrop.GetComponent<Rigidbody2D>().AddForce(transform.up * 800);
+        GunDrop.GetComponent<Оружее>().Puls = Guns.GetComponent<NPC_GUN>().Puls;
+        var Corpse = Instantiate(DEAD_PREF, transform.position, transform.rotation);
+        Corpse.GetComponent<Rigidbody2D>().AddForce(transform.up * -1500);
         Destroy(gameObject);
     }
 

@@ -33,8 +33,8 @@ public class NPC_ZERG : MonoBehaviour
         // object.
         if (HP <= 0)
         {
-            var s = Instantiate(DEAD_PREF, transform.position, transform.rotation);
-            s.GetComponent<Rigidbody2D>().AddForce(transform.up * -1500);
+            var Corpse = Instantiate(DEAD_PREF, transform.position, transform.rotation);
+            Corpse.GetComponent<Rigidbody2D>().AddForce(transform.up * -1500);
             Destroy(gameObject);
         }
         Anim.Play("ZERG_PUL");

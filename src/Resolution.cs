@@ -13,7 +13,7 @@ public class Resolution : MonoBehaviour
     public Text txt;
     public Toggle tgl;
     public bool FulScr;
-    bool tf;
+    bool Changed;
 
     public bool of;
     int b;
@@ -46,18 +46,19 @@ public class Resolution : MonoBehaviour
         SetRes();
     }
     /// <summary>
-    /// Applies a pending change only while "of" is set. tf marks a change since the last apply.
+    /// Applies a pending change only while "of" is set. Changed marks a change since the last
+    /// apply.
     /// </summary>
     private void Update()
     {
-        if(of == true & tf == true)
+        if(of == true & Changed == true)
         { SetRes();
-            tf = false;
+            Changed = false;
         }
     }
     public void Vol(int b)
     {
-        tf = true;
+        Changed = true;
         FulScr = tgl.isOn;
         if(b != -1)
         {

@@ -18,9 +18,9 @@ public class SPAWN : MonoBehaviour
             tt -= 1;
             if (tt == 0)
             {
-                var s = Instantiate(PrefSpawn, transform.position, transform.rotation);
+                var Spawned = Instantiate(PrefSpawn, transform.position, transform.rotation);
                 // Spawned NPCs start in the player's room so they can engage at once.
-                s.GetComponent<NPC>().PersRoom(true);
+                Spawned.GetComponent<NPC>().PersRoom(true);
                 tt = Random.RandomRange(300, 1000);
             }
         }

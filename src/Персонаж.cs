@@ -97,12 +97,12 @@ public class Персонаж : MonoBehaviour
         }
 
         if (PlayerPrefs.GetInt("Pause") == 0) {
-            Vector3 rotation = Input.mousePosition;
-            rotation.z = 0.4971769f;
+            Vector3 LookDir = Input.mousePosition;
+            LookDir.z = 0.4971769f;
             Vector3 objectPos = Camera.main.WorldToScreenPoint(transform.position);
-            rotation.x = rotation.x - objectPos.x;
-            rotation.y = rotation.y - objectPos.y;
-            float angles = Mathf.Atan2(rotation.y, rotation.x) * Mathf.Rad2Deg;
+            LookDir.x = LookDir.x - objectPos.x;
+            LookDir.y = LookDir.y - objectPos.y;
+            float angles = Mathf.Atan2(LookDir.y, LookDir.x) * Mathf.Rad2Deg;
             Body.rotation = Quaternion.Euler(new Vector3(0f, 0f, angles - 88.5f));
         }
 

@@ -33,8 +33,8 @@ public class Пуля_Мыло : MonoBehaviour
         }
         if (Col.tag == "Player" || Col.tag == "NPC" || Col.tag == "DT" || Col.tag == "ST")
         {
-            GameObject Soup = Instantiate(МылоPref, transform.position, transform.rotation);
-            Soup.GetComponent<Rigidbody2D>().AddForce((transform.up) * -500);
+            GameObject Soap = Instantiate(МылоPref, transform.position, transform.rotation);
+            Soap.GetComponent<Rigidbody2D>().AddForce((transform.up) * -500);
         }
     }
 }
