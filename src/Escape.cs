@@ -5,12 +5,12 @@ public class Escape : MonoBehaviour
 {
     public bool Load;
     public int Glava;
-    bool tt;
+    bool Loaded;
     private void FixedUpdate()
     {
-        // Runs once: tt latches after the first load, so later physics steps before the scene
+        // Runs once: Loaded latches after the first load, so later physics steps before the scene
         // switch do not add progress twice.
-        if (Load == true & tt == false)
+        if (Load == true & Loaded == false)
         {
             if (Glava == 1)
             {
@@ -37,7 +37,7 @@ public class Escape : MonoBehaviour
             }
             // For other chapters, the scene already stored under LoadScene is loaded as is.
             SceneManager.LoadScene(PlayerPrefs.GetString("LoadScene"));
-            tt = true;
+            Loaded = true;
         }
     }
 }
